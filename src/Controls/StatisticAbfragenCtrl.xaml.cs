@@ -7,7 +7,6 @@ using System.Windows.Controls;
 
 using System.Windows.Data;
 
-using CommonLib.Generics;
 using FragenLernsoftware.Auswahldefinition;
 using Fragenlernsoftware.Statistic.Manager;
 using Fragenlernsoftware.Controls.Controls;

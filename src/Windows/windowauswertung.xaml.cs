@@ -1,7 +1,6 @@
 using Fragenlernsoftware.Common;
 using Fragenlernsoftware.Common.Auswertung;
 using Fragenlernsoftware.Common.Fragen;
-using Fragenlernsoftware.FLForms.Tools;
 using Fragenlernsoftware.Statistic.Properties;
 using FragenLernsoftware.Auswahldefinition;
 using System;
@@ -137,11 +136,11 @@ namespace Fragenlernsoftware.Statistic.Windows
             {
                 ergebnis = (eAuswertungDialogResult)((ComboBoxItem)win.cmbWdh.SelectedValue).Tag;
             }
-            // Takes off whole thousands, where the action flags sit, to leave the knowledge-level
-            // part, e.g. 2015 leaves 15. The cast only holds while these lower values match
-            // eKenntnisstandAuswahl.
+            // Takes off whole multiples of AktionLernen (0x0400), where the action flags sit, to
+            // leave the knowledge-level part, e.g. 0x080F leaves 0x000F. The cast only holds while
+            // these lower values match eKenntnisstandAuswahl.
             int aWert = (int)ergebnis;
-            for (; aWert >= 1000; aWert -= 1000) ;
+            for (; aWert >= 0x0400; aWert -= 0x0400) ;
             auswahl = (eKenntnisstandAuswahl)aWert;
             // Lernen is checked first, so it wins if both action flags are set. Without either
             // flag, for example after a cancel, the mode is Normal.

@@ -1,8 +1,6 @@
-using Fragenlernsoftware.Auswahl;
 using Fragenlernsoftware.Common;
 using Fragenlernsoftware.Common.Auswertung;
 using Fragenlernsoftware.Common.Fragen;
-using Fragenlernsoftware.FLForms.Tools;
 using Fragenlernsoftware.Statistic.Properties;
 using FragenLernsoftware.Auswahldefinition;
 using System;
@@ -187,9 +185,9 @@ namespace Fragenlernsoftware.Statistic.Windows
          {
             case eKenntnisstand.Falsch: return Resources["ImgSmileyFalsch"] as BitmapImage;
             case eKenntnisstand.GehtSo: return Resources["ImgSmileyGehtSo"] as BitmapImage;
-            case eKenntnisstand.OK: return Resources["ImgSmileyOK"] as BitmapImage;
+            case eKenntnisstand.Gut: return Resources["ImgSmileyOK"] as BitmapImage;
          }
-         // Any level other than Falsch, GehtSo or OK gets the question icon. `as` gives null if
+         // Any level other than Falsch, GehtSo or Gut gets the question icon. `as` gives null if
          // the resource is not a BitmapImage.
          return Resources["IconQuestion"] as BitmapImage;
       }
@@ -209,7 +207,7 @@ namespace Fragenlernsoftware.Statistic.Windows
                                                        out int[] themenNr)
       {
          // All out values are set first so they are defined on every return path.
-         auswahl = eKenntnisstandAuswahl.Alle;
+         auswahl = eKenntnisstandAuswahl.AlleFragen;
          aktion = eFragenControlMode.lernen;
          themenNr = new int[0];
 
@@ -231,8 +229,9 @@ namespace Fragenlernsoftware.Statistic.Windows
 
          
          int aWert = (int)ergebnis;
-         // Takes off whole thousands to get the knowledge-level part, e.g. 1007 leaves 7.
-         for (; aWert >= 1000; aWert -= 1000);
+         // Takes off whole multiples of AktionLernen (0x0400) to get the knowledge-level part,
+         // e.g. 0x0407 leaves 0x0007.
+         for (; aWert >= 0x0400; aWert -= 0x0400);
          auswahl = (eKenntnisstandAuswahl)aWert;
          // Lernen takes priority over Abfragen. Without either flag the mode is Normal.
          if ((ergebnis & eAuswertungDialogResult.AktionLernen) > 0)
