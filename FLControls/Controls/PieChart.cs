@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows;
-using System.Windows.Controls;
 using System.Windows.Media;
 
 namespace Fragenlernsoftware.Controls.Controls
@@ -9,33 +8,11 @@ namespace Fragenlernsoftware.Controls.Controls
     /// <summary>
     /// Kreisdiagramm der Fragen je Kenntnisstand: ein Stück je Kenntnisstand, so groß wie sein Anteil.
     /// </summary>
-    public class PieChart : UserControl
+    public class PieChart : KenntnisstandChart
     {
-        /// <summary>
-        /// Farbe je Kenntnisstand (Unbekannt, Falsch, GehtSo, Gut); ColumnChart nutzt dieselben.
-        /// </summary>
-        internal static readonly Brush[] Farben = { Brushes.LightGray, Brushes.Red, Brushes.Orange, Brushes.Green };
-
-        private int[] m_statistik;
-
         //---------------------------------------------------------------------------
         /// <summary>
-        /// Anzahl der Fragen je Kenntnisstand. Setzen zeichnet das Diagramm neu.
-        /// </summary>
-        public int[] KenntnisstandStatistik
-        {
-            get { return m_statistik; }
-            set
-            {
-                m_statistik = value;
-                InvalidateVisual();
-            }
-        }
-
-        //---------------------------------------------------------------------------
-        /// <summary>
-        /// Zeichnet die Stücke im Uhrzeigersinn ab 12 Uhr. WPF ruft OnRender auch nach
-        /// jeder Größenänderung auf.
+        /// Zeichnet die Stücke im Uhrzeigersinn ab 12 Uhr.
         /// </summary>
         protected override void OnRender(DrawingContext dc)
         {

@@ -1,7 +1,6 @@
 using System.Globalization;
 using System.Linq;
 using System.Windows;
-using System.Windows.Controls;
 using System.Windows.Media;
 using Fragenlernsoftware.Controls.Controls;
 
@@ -11,27 +10,11 @@ namespace Fragenlernsoftware.FragenControls.Controls
     /// Säulendiagramm der Fragen je Kenntnisstand: eine Säule je Kenntnisstand, ihre Höhe im
     /// Verhältnis zur größten Anzahl, beschriftet mit der Anzahl.
     /// </summary>
-    public class ColumnChart : UserControl
+    public class ColumnChart : KenntnisstandChart
     {
-        private int[] m_statistik;
-
         //---------------------------------------------------------------------------
         /// <summary>
-        /// Anzahl der Fragen je Kenntnisstand. Setzen zeichnet das Diagramm neu.
-        /// </summary>
-        public int[] KenntnisstandStatistik
-        {
-            get { return m_statistik; }
-            set
-            {
-                m_statistik = value;
-                InvalidateVisual();
-            }
-        }
-
-        //---------------------------------------------------------------------------
-        /// <summary>
-        /// Zeichnet die Säulen. WPF ruft OnRender auch nach jeder Größenänderung auf.
+        /// Zeichnet die Säulen.
         /// </summary>
         protected override void OnRender(DrawingContext dc)
         {
@@ -51,7 +34,7 @@ namespace Fragenlernsoftware.FragenControls.Controls
             {
                 double h = hoehe > 0 ? hoehe * m_statistik[i] / max : 0;
                 double x = i * breite;
-                dc.DrawRectangle(PieChart.Farben[i % PieChart.Farben.Length], null,
+                dc.DrawRectangle(Farben[i % Farben.Length], null,
                                  new Rect(x + breite * 0.1, ActualHeight - h, breite * 0.8, h));
 
                 FormattedText text = new FormattedText(m_statistik[i].ToString(), CultureInfo.CurrentCulture,
