@@ -236,10 +236,10 @@ namespace Fragenlernsoftware.Statistic.Controls
         /// <summary>
         /// Fügt ein Element zur Auswahl an Wdh-Fragen hinzu.
         /// </summary>
-        private void AddItem(eKenntnisstandAuswahl num, string text)
+        private void AddItem(eKenntnisstandAuswahl auswahl, string text)
         {
             ComboBoxItem item = new ComboBoxItem();
-            item.Tag = num;
+            item.Tag = auswahl;
             item.Content = text;
             item.ToolTip = text;
             cmbWdh.Items.Add(item);

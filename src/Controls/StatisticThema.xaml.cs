@@ -16,10 +16,10 @@ namespace Fragenlernsoftware.Statistic.Controls
     /// </summary>
     public partial class StatisticThema : UserControl
     {
-        #region Stub
+        #region StatistikItem
 
         /// <summary>
-        /// Stub-Klasse für die Anzeige aller Modelle.
+        /// Eintrag für die Anzeige aller Modelle.
         /// </summary>
         public class StatistikItem
         {

@@ -111,10 +111,10 @@ namespace Fragenlernsoftware.Statistic.Windows
         ///Eine Auswertungsoption hinzufuegen
         ///</summary>
         ///         
-        private void AddItem(eAuswertungDialogResult num, string text)
+        private void AddItem(eAuswertungDialogResult ergebnis, string text)
         {
             var item = new ComboBoxItem();
-            item.Tag = num;
+            item.Tag = ergebnis;
             item.Content = text;
             cmbWdh.Items.Add(item);
         }
@@ -136,11 +136,11 @@ namespace Fragenlernsoftware.Statistic.Windows
             {
                 ergebnis = (eAuswertungDialogResult)((ComboBoxItem)win.cmbWdh.SelectedValue).Tag;
             }
-            // Takes off whole multiples of AktionLernen (0x0400), where the action flags sit, to
-            // leave the knowledge-level part, e.g. 0x080F leaves 0x000F. The cast only holds while
-            // these lower values match eKenntnisstandAuswahl.
+            // Takes off whole multiples of AktionLernen, where the action flags sit, to leave the
+            // knowledge-level part, e.g. 0x080F leaves 0x000F. The cast only holds while these
+            // lower values match eKenntnisstandAuswahl.
             int aWert = (int)ergebnis;
-            for (; aWert >= 0x0400; aWert -= 0x0400) ;
+            for (; aWert >= (int)eAuswertungDialogResult.AktionLernen; aWert -= (int)eAuswertungDialogResult.AktionLernen) ;
             auswahl = (eKenntnisstandAuswahl)aWert;
             // Lernen is checked first, so it wins if both action flags are set. Without either
             // flag, for example after a cancel, the mode is Normal.

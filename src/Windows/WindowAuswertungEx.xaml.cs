@@ -91,10 +91,10 @@ namespace Fragenlernsoftware.Statistic.Windows
       }
 
       //---------------------------------------------------------------------------
-      private void AddItem(eAuswertungDialogResult num, string text)
+      private void AddItem(eAuswertungDialogResult ergebnis, string text)
       {
          var item = new ComboBoxItem();
-         item.Tag = num;
+         item.Tag = ergebnis;
          item.Content = text;
          cmbWdh.Items.Add(item);
       }
@@ -229,9 +229,9 @@ namespace Fragenlernsoftware.Statistic.Windows
 
          
          int aWert = (int)ergebnis;
-         // Takes off whole multiples of AktionLernen (0x0400) to get the knowledge-level part,
+         // Takes off whole multiples of AktionLernen to get the knowledge-level part,
          // e.g. 0x0407 leaves 0x0007.
-         for (; aWert >= 0x0400; aWert -= 0x0400);
+         for (; aWert >= (int)eAuswertungDialogResult.AktionLernen; aWert -= (int)eAuswertungDialogResult.AktionLernen);
          auswahl = (eKenntnisstandAuswahl)aWert;
          // Lernen takes priority over Abfragen. Without either flag the mode is Normal.
          if ((ergebnis & eAuswertungDialogResult.AktionLernen) > 0)
@@ -369,7 +369,7 @@ namespace Fragenlernsoftware.Statistic.Windows
             else
             { 
                //collect status
-               bool hasStateTrue = true;
+               bool allSameState = true;
                TeilpruefungStatistik parent = null;
                foreach (TeilpruefungStatistik _item in lvTeilpruefungen.ItemsSource)
                {
@@ -377,7 +377,7 @@ namespace Fragenlernsoftware.Statistic.Windows
                   {
                      if (_item.IsSelected != context.IsSelected)
                      {
-                        hasStateTrue = false;          
+                        allSameState = false;          
                      }
                   }
                   else
@@ -387,7 +387,7 @@ namespace Fragenlernsoftware.Statistic.Windows
                }
 
                //update gesamt
-               if (hasStateTrue)
+               if (allSameState)
                {
                   parent.IsSelected = context.IsSelected;
                }
